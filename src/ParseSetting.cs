@@ -1,0 +1,34 @@
+/// <summary>
+/// Makes sure a persistent Setting object exists when a scene starts. If no object tagged Setting
+/// is found, it clears the CreatedCharacter preference and instantiates SettingPrefab.
+/// </summary>
+[System.Serializable]
+public class ParseSetting : UnityEngine.MonoBehaviour
+{
+    public UnityEngine.GameObject SettingPrefab;
+
+    public Stats playerStats;
+
+    public ParseSetting()
+    {
+    }
+
+    public virtual void Awake()
+    {
+        UnityEngine.Debug.Log((object) "PARSE SETTING START");
+        UnityEngine.GameObject settingData = null;
+        this.playerStats.HP = this.playerStats.maxHP;
+        settingData = UnityEngine.GameObject.FindGameObjectWithTag("Setting");
+        if ((UnityEngine.Object) settingData == (UnityEngine.Object) null)
+        {
+            // Setting the flag to 0 makes Setting build fresh mage stats, either in its Awake or
+            // in its next Update.
+            UnityEngine.PlayerPrefs.SetInt("CreatedCharacter", 0);
+            settingData = (UnityEngine.GameObject) UnityEngine.Object.Instantiate((UnityEngine.Object) this.SettingPrefab);
+        }
+    }
+
+    public virtual void Main()
+    {
+    }
+}
