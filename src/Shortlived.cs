@@ -1,6 +1,6 @@
 /// <summary>
-/// Stores a duration set through SetDuration. While the duration is positive, Update overwrites it
-/// with the last frame's deltaTime. Nothing here destroys the object.
+/// Stores a duration set through SetDuration. While the duration is positive, Update counts it down
+/// by the frame's deltaTime; once it has run out, the object is destroyed.
 /// </summary>
 [System.Serializable]
 public class Shortlived : UnityEngine.MonoBehaviour
@@ -24,11 +24,12 @@ public class Shortlived : UnityEngine.MonoBehaviour
     {
         if (this.duration > (float) 0)
         {
-            this.duration = UnityEngine.Time.deltaTime;
+            this.duration -= UnityEngine.Time.deltaTime;
             return 0;
         }
         else
         {
+            UnityEngine.Object.Destroy((UnityEngine.Object) this.gameObject);
             return 0;
         }
     }

@@ -1,0 +1,59 @@
+using System.Linq;
+using UnityEngine;
+
+// Each test starts from an empty engine with the start's own scenes registered.
+public abstract class GameTest
+{
+    protected GameTest()
+    {
+        Engine.Clear();
+        Scenes.Register();
+    }
+
+    protected static void Load(string scene)
+    {
+        Application.LoadLevel(scene);
+        Engine.Frame();
+    }
+
+    protected static void Run(int frames, params string[] keys)
+    {
+        for (int i = 0; i < frames; i++)
+            Engine.Frame(keys);
+    }
+
+    protected static void Click(string label)
+    {
+        Engine.Frame(null, label);
+    }
+
+    protected static bool Shows(string kind, string text)
+    {
+        return Engine.Gui.Contains((kind, text));
+    }
+
+    protected static T Find<T>() where T : Object
+    {
+        return (T)Object.FindObjectOfType(typeof(T));
+    }
+
+    protected static GameObject Player
+    {
+        get { return GameObject.FindGameObjectWithTag("Player"); }
+    }
+
+    protected static Stats PlayerStats
+    {
+        get { return Find<Setting>().playerStats; }
+    }
+
+    protected static GameObject[] Enemies
+    {
+        get { return GameObject.FindGameObjectsWithTag("Enemy"); }
+    }
+
+    protected static T Script<T>(GameObject g) where T : Component
+    {
+        return (T)g.GetComponent(typeof(T));
+    }
+}
