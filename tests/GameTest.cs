@@ -1,5 +1,7 @@
+using System;
 using System.Linq;
 using UnityEngine;
+using Object = UnityEngine.Object;
 
 // Each test starts from an empty engine with the start's own scenes registered.
 public abstract class GameTest
@@ -20,6 +22,14 @@ public abstract class GameTest
     {
         for (int i = 0; i < frames; i++)
             Engine.Frame(keys);
+    }
+
+    // Runs frames with these keys held until the condition holds; false if it never did.
+    protected static bool RunUntil(Func<bool> condition, int most, params string[] keys)
+    {
+        for (int i = 0; i < most && !condition(); i++)
+            Engine.Frame(keys);
+        return condition();
     }
 
     protected static void Click(string label)

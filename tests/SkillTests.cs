@@ -14,4 +14,13 @@ public class SkillTests : GameTest
         Run(10);
         Assert.True(Find<Shortlived>() == null);
     }
+
+    [Fact]
+    public void ASkillHoldsItsKindsAndItsBaseDamage()
+    {
+        Skill skill = new Skill(SkillType.Projectile, AttributeType.Fire, StatusEffect.Burn);
+        skill.SetBaseDamage(70);
+        Assert.Equal((SkillType.Projectile, AttributeType.Fire, StatusEffect.Burn, 70),
+            (skill.skillType, skill.attribute, skill.statusEffect, skill.baseDamage));
+    }
 }
