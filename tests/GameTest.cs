@@ -3,7 +3,10 @@ using System.Linq;
 using UnityEngine;
 using Object = UnityEngine.Object;
 
-// Each test starts from an empty engine with the start's own scenes registered.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+// The engine stand-in is static, so tests run one at a time. Each test starts from an empty
+// engine with the start's own scenes registered.
 public abstract class GameTest
 {
     protected GameTest()
