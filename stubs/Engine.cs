@@ -197,16 +197,14 @@ namespace UnityEngine
 
         internal static void Wake(GameObject g)
         {
-            if (g.destroyed || !g.activeInHierarchy)
-                return;
-            foreach (Component c in g.components.ToList())
-                if (!c.awoken)
-                {
-                    c.awoken = true;
-                    Send(c, "Awake", null);
-                }
-            foreach (Transform child in g.transform.children.ToList())
-                Wake(child.gameObject);
+            foreach (GameObject o in Tree(g).ToList())
+                if (!o.destroyed && o.activeInHierarchy)
+                    foreach (Component c in o.components.ToList())
+                        if (!c.awoken)
+                        {
+                            c.awoken = true;
+                            Send(c, "Awake", null);
+                        }
         }
 
         internal static Object Instantiate(Object original, Vector3? position, Quaternion? rotation)
@@ -311,11 +309,12 @@ namespace UnityEngine
 
         static void MarkDestroyed(GameObject g)
         {
-            g.destroyed = true;
-            foreach (Component c in g.components)
-                c.destroyed = true;
-            foreach (Transform child in g.transform.children)
-                MarkDestroyed(child.gameObject);
+            foreach (GameObject o in Tree(g))
+            {
+                o.destroyed = true;
+                foreach (Component c in o.components)
+                    c.destroyed = true;
+            }
         }
 
         static void Load()
@@ -324,10 +323,7 @@ namespace UnityEngine
             pendingLevel = null;
             foreach (GameObject g in roots.ToList())
                 if (!g.keep)
-                {
-                    roots.Remove(g);
-                    MarkDestroyed(g);
-                }
+                    Kill(g);
             touching.Clear();
             level = name;
             Action build;
@@ -349,7 +345,8 @@ namespace UnityEngine
             return SceneObjects().SelectMany(g => g.components.ToList());
         }
 
-        static IEnumerable<GameObject> Tree(GameObject g)
+        // The object, then its children and theirs, depth first.
+        internal static IEnumerable<GameObject> Tree(GameObject g)
         {
             return new[] { g }.Concat(g.transform.children.ToList().SelectMany(c => Tree(c.gameObject)));
         }

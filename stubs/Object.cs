@@ -112,7 +112,7 @@ namespace UnityEngine
 
         public Component GetComponentInChildren(Type type)
         {
-            return GetComponent(type) ?? transform.children.Select(c => c.gameObject.GetComponentInChildren(type)).FirstOrDefault(c => c != null);
+            return Engine.Tree(this).Select(g => g.GetComponent(type)).FirstOrDefault(c => c != null);
         }
 
         public bool CompareTag(string tag) { return this.tag == tag; }
