@@ -6,7 +6,8 @@ using UnityEngine.UI;
 /// <summary>
 /// The start: plays the engine's part. It loads the scene named on its command line, or titleScreen,
 /// then runs frames of 0.02 s for the commands typed on standard input, one a line, and after each
-/// command shows what the game shows: the scene, the GUI, the HUD, the player and the enemies.
+/// command shows what the game shows: the scene, the GUI, the HUD, the boss bars, the camera, the player
+/// and the enemies.
 /// </summary>
 public static class Program
 {
@@ -42,16 +43,23 @@ public static class Program
         else if (words[0] == "press" && words.Length == 2)
             Frames(words[1].Split('+'), 1);
         else if (words[0] == "click" && words.Length > 1)
-            Engine.Frame(null, line.Substring(5).Trim());
+            Frames(null, 1, line.Substring(5).Trim());
         else
             return false;
         return true;
     }
 
-    static void Frames(string[] keys, int count)
+    // Where the last frame loaded another scene, the engine runs that scene's first frame before it draws.
+    static void Frames(string[] keys, int count, string click = null)
     {
+        string scene = null;
         for (int i = 0; i < count; i++)
-            Engine.Frame(keys);
+        {
+            scene = Application.loadedLevelName;
+            Engine.Frame(keys, click);
+        }
+        if (Application.loadedLevelName != scene)
+            Engine.Frame();
     }
 
     static void Show()
@@ -64,9 +72,20 @@ public static class Program
         if (setting != null)
         {
             Slider[] sliders = setting.Sliders;
+            Image[] cooldowns = setting.CooldownImgs;
             Console.WriteLine("hud: health " + sliders[0].value + "/" + sliders[0].maxValue + ", mana " + sliders[2].value
-                + ", xp " + sliders[1].value + ", " + ((Text)GameObject.Find("levelText").GetComponent(typeof(Text))).text);
+                + ", xp " + sliders[1].value + ", " + ((Text)GameObject.Find("levelText").GetComponent(typeof(Text))).text
+                + ", cooldown fire " + cooldowns[0].fillAmount + ", ice circle " + cooldowns[1].fillAmount + ", breath "
+                + cooldowns[2].fillAmount + ", damage alpha " + setting.dmgImage.color.a);
         }
+        foreach (string name in new[] { "BossHP", "BossBar" })
+            if (GameObject.Find(name) != null)
+            {
+                Slider bar = (Slider)GameObject.Find(name).GetComponent(typeof(Slider));
+                Console.WriteLine(name + ": " + bar.value + "/" + bar.maxValue);
+            }
+        if (Camera.main != null)
+            Console.WriteLine("camera: " + Camera.main.transform.position);
         GameObject player = GameObject.FindGameObjectWithTag("Player");
         if (player != null)
             Console.WriteLine("player: " + player.transform.position);

@@ -31,6 +31,7 @@ public class StartTests
         Assert.StartsWith("titleScreen", blocks[1]);
         Assert.Contains("button \"Level Select\"", blocks[1]);
         Assert.StartsWith("levelSelect", blocks[2]);
+        Assert.Contains("button \"1 -- Library\"", blocks[2]);
         Assert.Contains("unknown command: fly", blocks[2]);
     }
 }
