@@ -62,7 +62,7 @@ public class Enemy2Script : MonoBehaviour {
 	//Simple pathfinding script for linear moving.
 	public Vector3 PathFind (GameObject target) {
 		transform.LookAt(target.transform);
-		Vector3 destination = transform.rotation * Vector3.forward * Time.deltaTime;
+		Vector3 destination = transform.rotation * Vector3.forward * (int)speed * Time.deltaTime;
 		return destination;
 	}
 

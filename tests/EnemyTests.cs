@@ -38,7 +38,7 @@ public class EnemyTests : GameTest
         Enemy2Script enemy = Find<Enemy2Script>();
         Run(40, "up");
         float before = Distance(enemy, Player);
-        Run(50);
+        Run(5);
         Assert.Equal(before - 1, Distance(enemy, Player), 1);
         Assert.True(RunUntil(() => PlayerStats.HP < 400, 400));
         Assert.Equal(390, PlayerStats.HP);
