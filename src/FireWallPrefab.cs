@@ -25,7 +25,7 @@ public class FireWallPrefab : MonoBehaviour {
 	}
 	
 	public void setDir(Vector3 newDir){
-		transform.LookAt(newDir);
+		transform.LookAt(transform.position + newDir);
 		dir = newDir;
 	}
 	

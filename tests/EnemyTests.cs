@@ -162,5 +162,9 @@ public class EnemyTests : GameTest
         hp = PlayerStats.HP;
         Assert.True(RunUntil(() => Find<Rock>() == null, 100));
         Assert.Equal(hp - 80, PlayerStats.HP);
+        GameObject wall = (GameObject)UnityEngine.Object.Instantiate(Find<Setting>().SkillPrefabs[1]);
+        wall.BroadcastMessage("setPos", new Vector3(5, 0.5f, 5));
+        wall.BroadcastMessage("setDir", Vector3.right);
+        Assert.Equal(Vector3.right, wall.transform.forward);
     }
 }
