@@ -55,7 +55,7 @@ public class AOEScript : MonoBehaviour
     {
         if (c.gameObject.CompareTag("Enemy") && !(cooldown > 0))
         {
-            c.gameObject.BroadcastMessage("getHit", damage * 1.5f);
+            c.gameObject.BroadcastMessage("getHit", (int)(damage * 1.5f));
         }
     }
 
