@@ -72,6 +72,7 @@ public class Enemy2Script : MonoBehaviour {
 		if (Physics.Raycast(ray, out hit, 100))	{
 			GameObject player = GameObject.FindGameObjectWithTag ("Player");
 			Debug.Log ("Hayayaya");
+			target = player;
 			Vector3 destination = new Vector3(hit.point.x,0,hit.point.z) - player.transform.position;
 			destination = transform.position - destination * (1/destination.magnitude) * ((CapsuleCollider)GetComponentInChildren(typeof(CapsuleCollider))).radius;
 			if (NeedToMove())
