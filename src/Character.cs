@@ -93,9 +93,9 @@ public class Character : MonoBehaviour
         this.damaged = true;
         if (this.damaged)
         {
+            stats.HP -= dmg;
             if (stats.HP <= 0)
                 anim.SetTrigger("IsDead");
-            stats.HP -= dmg;
         }
         HealthSlider.value = (float)stats.HP;
     }
