@@ -192,6 +192,7 @@ public class Character : MonoBehaviour
         {
             if (stats.mana >= manaCostIceBreath && !(cooldownIceBreath > 0))
             {
+                stats.mana -= manaCostIceBreath;
                 cooldownIceBreath = 0.25f;
                 GameObject ib = (GameObject)Instantiate(skillPrefabs[2]);
                 ib.tag = "PlayerSkill";

@@ -100,7 +100,7 @@ public class PlayerTests : GameTest
         Assert.Equal(150, enemy.HP);
         Run(25, "2");
         Assert.Equal(150 - 60, enemy.HP);
-        Assert.Equal(100 - 2 * 7, PlayerStats.mana);
+        Assert.Equal(100 - 3 * 7, PlayerStats.mana);
         Run(1);
         Assert.True(Find<IceBreath>() == null);
     }
