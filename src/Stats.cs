@@ -1,9 +1,9 @@
 /// <summary>
 /// Stores a character's combat and progression numbers and applies leveling. The single-string
 /// constructor builds the mage preset and the type-and-level constructor the boss1 preset. The copy
-/// constructor makes a full-health copy with zero experience. AddEXP feeds LvUp, which recomputes
-/// health and mana from the level and broadcasts Lit to the Player-tagged object, plus Evolve once
-/// past level 4.
+/// constructor makes a copy at full health and mana with zero experience. AddEXP feeds LvUp, which
+/// recomputes health and mana from the level and broadcasts Lit to the Player-tagged object, plus
+/// Evolve once past level 4.
 /// </summary>
 [System.Serializable]
 public class Stats
@@ -66,10 +66,12 @@ public class Stats
 
     public Stats(Stats other)
     {
-        // HP is taken from the other's maxHP, so the copy starts at full health; mana and speed
-        // are not copied.
+        // HP and mana are taken from the other's caps, so the copy starts at full health and mana.
         this.HP = other.maxHP;
         this.maxHP = other.maxHP;
+        this.mana = other.maxMana;
+        this.maxMana = other.maxMana;
+        this.speed = other.speed;
         this.level = other.level;
         this.attack = other.attack;
         this.spAttack = other.spAttack;

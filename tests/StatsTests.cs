@@ -15,7 +15,7 @@ public class StatsTests : GameTest
         mage.HP = 10;
         mage.EXP = 50;
         Stats copy = new Stats(mage);
-        Assert.Equal(new[] { 400, 400, 1, 20, 80, 20, 50, 100, 0, 0 }, new[] { copy.HP, copy.maxHP, copy.level,
+        Assert.Equal(new[] { 400, 400, 1, 20, 80, 20, 50, 100, 0, 100 }, new[] { copy.HP, copy.maxHP, copy.level,
             copy.attack, copy.spAttack, copy.defense, copy.spDefense, copy.CappedEXP, copy.EXP, copy.mana });
     }
 
