@@ -72,7 +72,7 @@ public class Character : MonoBehaviour
         xpSlider = s.Sliders[1];
         manaSlider = s.Sliders[2];
         HealthSlider.value = HealthSlider.maxValue = stats.maxHP;
-        xpSlider.value = (float)stats.EXP;
+        xpSlider.value = stats.EXP;
         cooldownImgs = s.CooldownImgs;
         iceCCD = cooldownImgs[1];
         iceBCD = cooldownImgs[2];
@@ -97,7 +97,7 @@ public class Character : MonoBehaviour
             if (stats.HP <= 0)
                 anim.SetTrigger("IsDead");
         }
-        HealthSlider.value = (float)stats.HP;
+        HealthSlider.value = stats.HP;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -106,7 +106,7 @@ public class Character : MonoBehaviour
         this.didKill = true;
         if (this.didKill)
         {
-            this.xpSlider.value = (float)stats.EXP;
+            this.xpSlider.value = stats.EXP;
         }
         this.didKill = false;
     }

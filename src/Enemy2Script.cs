@@ -95,7 +95,7 @@ public class Enemy2Script : MonoBehaviour {
 	}
 
 	public void OnCollisionTriggerEnter(Collider col) {
-		((Rigidbody)(col.attachedRigidbody)).BroadcastMessage ("Lock");
+		col.attachedRigidbody.BroadcastMessage ("Lock");
 		}
 
 }

@@ -26,7 +26,7 @@ public class IceBreath : UnityEngine.MonoBehaviour
     {
         // Iterating a transform yields only its direct children; each one is coerced to Transform
         // before its tag is set, so damage scripts on the children count as the player's side.
-        System.Collections.IEnumerator enumerator = UnityScript.Lang.UnityRuntimeServices.GetEnumerator((object) this.transform);
+        System.Collections.IEnumerator enumerator = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(this.transform);
         while (enumerator.MoveNext())
         {
             object child = enumerator.Current;
@@ -36,24 +36,24 @@ public class IceBreath : UnityEngine.MonoBehaviour
             }
             UnityEngine.Transform obj = (UnityEngine.Transform) child;
             obj.tag = "PlayerSkill";
-            UnityScript.Lang.UnityRuntimeServices.Update(enumerator, (object) obj);
+            UnityScript.Lang.UnityRuntimeServices.Update(enumerator, obj);
         }
         this.character = (Character) UnityEngine.Object.FindObjectOfType(typeof(Character));
         this.stats = ((Setting) UnityEngine.Object.FindObjectOfType(typeof(Setting))).playerStats;
-        UnityEngine.Debug.Log((object) this.stats.mana);
-        UnityEngine.Debug.Log((object) this.character.manaCostIceBreath);
+        UnityEngine.Debug.Log(this.stats.mana);
+        UnityEngine.Debug.Log(this.character.manaCostIceBreath);
     }
 
     public virtual void Update()
     {
         if (UnityEngine.Input.GetKeyUp("2"))
         {
-            UnityEngine.Object.Destroy((UnityEngine.Object) this.gameObject);
+            UnityEngine.Object.Destroy(this.gameObject);
         }
         else
         {
-            UnityEngine.Debug.Log((object) this.stats.mana);
-            this.cooldown = (int) (((float) this.cooldown - UnityEngine.Time.deltaTime));
+            UnityEngine.Debug.Log(this.stats.mana);
+            this.cooldown = (int) (this.cooldown - UnityEngine.Time.deltaTime);
             this.transform.forward = UnityEngine.GameObject.FindGameObjectWithTag("Player").transform.forward;
             // Places the effect one unit above the player's origin and half a unit ahead along the
             // copied facing; e.g. a player at (0,0,0) facing +Z puts it at (0,1,0.5).
@@ -62,7 +62,7 @@ public class IceBreath : UnityEngine.MonoBehaviour
             // on Setting.
             if (this.stats.mana < this.character.manaCostIceBreath)
             {
-                UnityEngine.Object.Destroy((UnityEngine.Object) this.gameObject);
+                UnityEngine.Object.Destroy(this.gameObject);
             }
         }
     }

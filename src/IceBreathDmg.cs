@@ -28,10 +28,10 @@ public class IceBreathDmg : UnityEngine.MonoBehaviour
     public virtual void setDmg(int dmg)
     {
         this.damage = dmg;
-        UnityEngine.Debug.Log((object) Boo.Lang.Runtime.RuntimeServices.op_Addition("breath dmg", (object) dmg));
+        UnityEngine.Debug.Log(Boo.Lang.Runtime.RuntimeServices.op_Addition("breath dmg", dmg));
         // With dmg 10 the cap is 20, and each tick adds parseInt(2.0) = 2: 10, 12, ... 20.
         this.maxDamage = dmg * 2;
-        UnityEngine.Debug.Log((object) Boo.Lang.Runtime.RuntimeServices.op_Addition("ice damage: ", (object) this.damage.ToString()));
+        UnityEngine.Debug.Log(Boo.Lang.Runtime.RuntimeServices.op_Addition("ice damage: ", this.damage.ToString()));
     }
 
     public virtual void OnTriggerStay(UnityEngine.Collider c)
@@ -49,7 +49,7 @@ public class IceBreathDmg : UnityEngine.MonoBehaviour
         }
         if (c.gameObject.CompareTag(tag) && this.cooldown <= 0)
         {
-            c.gameObject.BroadcastMessage("getHit", (object) this.damage);
+            c.gameObject.BroadcastMessage("getHit", this.damage);
         }
     }
 
@@ -59,7 +59,7 @@ public class IceBreathDmg : UnityEngine.MonoBehaviour
         {
             if (this.damage < this.maxDamage)
             {
-                this.damage += UnityScript.Lang.UnityBuiltins.parseInt((float) this.maxDamage * 0.1f);
+                this.damage += UnityScript.Lang.UnityBuiltins.parseInt(this.maxDamage * 0.1f);
             }
             // Because the counter is reset to 0.5 in the same step that grows the damage,
             // OnTriggerStay sees a non-positive cooldown only in the short window before the next

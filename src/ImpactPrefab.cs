@@ -26,9 +26,9 @@ public class ImpactPrefab : UnityEngine.MonoBehaviour
 
     public virtual void Update()
     {
-        if (this.duration < (float) 0)
+        if (this.duration < 0)
         {
-            UnityEngine.Object.Destroy((UnityEngine.Object) this.gameObject);
+            UnityEngine.Object.Destroy(this.gameObject);
         }
         this.transform.position = this.position + new UnityEngine.Vector3(UnityEngine.Random.Range(-0.05f, 0.05f), UnityEngine.Random.Range(-0.05f, 0.05f), UnityEngine.Random.Range(-0.05f, 0.05f));
         this.duration -= UnityEngine.Time.deltaTime;

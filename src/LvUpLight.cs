@@ -18,7 +18,7 @@ public class LvUpLight : UnityEngine.MonoBehaviour
 
     public virtual void Start()
     {
-        this.light.intensity = (float) 0;
+        this.light.intensity = 0;
         this.player = UnityEngine.GameObject.FindGameObjectWithTag("Player");
     }
 
@@ -26,15 +26,15 @@ public class LvUpLight : UnityEngine.MonoBehaviour
     {
         if (this.time > this.duration)
         {
-            UnityEngine.Object.Destroy((UnityEngine.Object) this.gameObject);
+            UnityEngine.Object.Destroy(this.gameObject);
         }
         else
         {
-            if ((UnityEngine.Object) this.player != (UnityEngine.Object) null)
+            if (this.player != null)
             {
                 // The y offset cancels the player's height, so the light sits at y = 0.1 whatever
                 // the player's altitude; e.g. a player at (3,2,5) gives (3,0.1,5).
-                this.transform.position = this.player.transform.position + new UnityEngine.Vector3((float) 0, 0.1f - this.player.transform.position.y, (float) 0);
+                this.transform.position = this.player.transform.position + new UnityEngine.Vector3(0, 0.1f - this.player.transform.position.y, 0);
             }
             if (this.time < (this.duration * 0.5f))
             {

@@ -15,16 +15,16 @@ public class ParseSetting : UnityEngine.MonoBehaviour
 
     public virtual void Awake()
     {
-        UnityEngine.Debug.Log((object) "PARSE SETTING START");
+        UnityEngine.Debug.Log("PARSE SETTING START");
         UnityEngine.GameObject settingData = null;
         this.playerStats.HP = this.playerStats.maxHP;
         settingData = UnityEngine.GameObject.FindGameObjectWithTag("Setting");
-        if ((UnityEngine.Object) settingData == (UnityEngine.Object) null)
+        if (settingData == null)
         {
             // Setting the flag to 0 makes Setting build fresh mage stats, either in its Awake or
             // in its next Update.
             UnityEngine.PlayerPrefs.SetInt("CreatedCharacter", 0);
-            settingData = (UnityEngine.GameObject) UnityEngine.Object.Instantiate((UnityEngine.Object) this.SettingPrefab);
+            settingData = (UnityEngine.GameObject) UnityEngine.Object.Instantiate(this.SettingPrefab);
         }
     }
 

@@ -32,13 +32,13 @@ public class Rock : UnityEngine.MonoBehaviour
     public virtual void setDmg(int dmg)
     {
         this.dmg = dmg;
-        UnityEngine.Debug.Log((object) dmg);
+        UnityEngine.Debug.Log(dmg);
     }
 
     public virtual void setSpeed(float spd)
     {
         this.speed = spd;
-        UnityEngine.Debug.Log((object) this.speed);
+        UnityEngine.Debug.Log(this.speed);
     }
 
     public virtual void setDir(UnityEngine.Vector3 newDir)
@@ -48,9 +48,9 @@ public class Rock : UnityEngine.MonoBehaviour
 
     public virtual void Update()
     {
-        if (this.duration <= (float) 0)
+        if (this.duration <= 0)
         {
-            UnityEngine.Object.Destroy((UnityEngine.Object) this.gameObject);
+            UnityEngine.Object.Destroy(this.gameObject);
         }
         // Dividing by the direction's magnitude normalises it, so the rock covers speed units per
         // second whatever length dir has; e.g. dir (0,0,4) at speed 8 moves 8 units per second. A
@@ -75,9 +75,9 @@ public class Rock : UnityEngine.MonoBehaviour
         // SetPos, so a Setting must exist in the scene when a hit lands.
         if (c.gameObject.CompareTag(target))
         {
-            ((UnityEngine.GameObject) UnityEngine.Object.Instantiate((UnityEngine.Object) ((Setting) UnityEngine.Object.FindObjectOfType(typeof(Setting))).ImpactPrefab)).BroadcastMessage("SetPos", (object) this.transform.position);
-            c.gameObject.BroadcastMessage("getHit", (object) this.dmg);
-            UnityEngine.Object.Destroy((UnityEngine.Object) this.gameObject);
+            ((UnityEngine.GameObject) UnityEngine.Object.Instantiate(((Setting) UnityEngine.Object.FindObjectOfType(typeof(Setting))).ImpactPrefab)).BroadcastMessage("SetPos", this.transform.position);
+            c.gameObject.BroadcastMessage("getHit", this.dmg);
+            UnityEngine.Object.Destroy(this.gameObject);
         }
     }
 

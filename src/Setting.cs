@@ -54,8 +54,8 @@ public class Setting : UnityEngine.MonoBehaviour
 
     public virtual void Awake()
     {
-        UnityEngine.Debug.Log((object) "Setting START");
-        UnityEngine.Object.DontDestroyOnLoad((UnityEngine.Object) this.transform.gameObject);
+        UnityEngine.Debug.Log("Setting START");
+        UnityEngine.Object.DontDestroyOnLoad(this.transform.gameObject);
         // The order is fixed: slider 0 is health, 1 experience and 2 mana; cooldown image 0 is
         // fire, 1 ice and 2 breath.
         this.Sliders = new UnityEngine.UI.Slider[3];
@@ -67,7 +67,7 @@ public class Setting : UnityEngine.MonoBehaviour
         this.CooldownImgs[1] = (UnityEngine.UI.Image) UnityEngine.GameObject.Find("cdice").GetComponent(typeof(UnityEngine.UI.Image));
         this.CooldownImgs[2] = (UnityEngine.UI.Image) UnityEngine.GameObject.Find("cdbreath").GetComponent(typeof(UnityEngine.UI.Image));
         this.dmgImage = (UnityEngine.UI.Image) UnityEngine.GameObject.Find("DamageImage").GetComponent(typeof(UnityEngine.UI.Image));
-        UnityEngine.Debug.Log((object) ((UnityEngine.Object) this.dmgImage == (UnityEngine.Object) null));
+        UnityEngine.Debug.Log(this.dmgImage == null);
         // This runs before the CreatedCharacter check, so it only refills HP on stats that are
         // kept.
         this.playerStats.HP = this.playerStats.maxHP;

@@ -22,14 +22,14 @@ public class Shortlived : UnityEngine.MonoBehaviour
 
     public virtual int Update()
     {
-        if (this.duration > (float) 0)
+        if (this.duration > 0)
         {
             this.duration -= UnityEngine.Time.deltaTime;
             return 0;
         }
         else
         {
-            UnityEngine.Object.Destroy((UnityEngine.Object) this.gameObject);
+            UnityEngine.Object.Destroy(this.gameObject);
             return 0;
         }
     }

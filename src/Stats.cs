@@ -105,7 +105,7 @@ public class Stats
         {
             // Builds on the current maxHP, so health grows from its previous cap; e.g. level 2
             // from 400 gives 400 + 20 + int(2^1.2 ≈ 2.30) = 422.
-            this.HPTotal = this.maxHP + 20 + UnityScript.Lang.UnityBuiltins.parseInt(UnityEngine.Mathf.Pow((float) level, 1.2f));
+            this.HPTotal = this.maxHP + 20 + UnityScript.Lang.UnityBuiltins.parseInt(UnityEngine.Mathf.Pow(level, 1.2f));
             return this.HPTotal;
         }
         else
@@ -123,7 +123,7 @@ public class Stats
         else if (level > 1)
         {
             // e.g. level 2 from maxMana 100: 6^1.3 ≈ 10.27, truncated to 10, gives 110.
-            int newMana = this.maxMana + UnityScript.Lang.UnityBuiltins.parseInt(UnityEngine.Mathf.Pow((float) (level + 4), 1.3f));
+            int newMana = this.maxMana + UnityScript.Lang.UnityBuiltins.parseInt(UnityEngine.Mathf.Pow(level + 4, 1.3f));
             return newMana;
         }
         else
@@ -145,7 +145,7 @@ public class Stats
         this.spAttack += 8;
         this.EXP = 0;
         // The experience cap grows by 20% per level, truncated each time: 100, 120, 144, 172.
-        this.CappedEXP = (int) (((float) this.CappedEXP * 1.2f));
+        this.CappedEXP = (int) (this.CappedEXP * 1.2f);
         UnityEngine.GameObject.FindGameObjectWithTag("Player").BroadcastMessage("Lit");
         if (this.level > 4)
         {

@@ -39,7 +39,7 @@ public class desertCollider : UnityEngine.MonoBehaviour
                 {
                     // Spawn points lie at ground level, with x from 31 to 34 and z from -26 to 24,
                     // because integer Random.Range excludes its maximum.
-                    enemy = (UnityEngine.GameObject) UnityEngine.Object.Instantiate((UnityEngine.Object) this.EnemyPrefab, new UnityEngine.Vector3((float) UnityEngine.Random.Range(31, 35), (float) 0, (float) UnityEngine.Random.Range(-26, 25)), this.transform.rotation);
+                    enemy = (UnityEngine.GameObject) UnityEngine.Object.Instantiate(this.EnemyPrefab, new UnityEngine.Vector3(UnityEngine.Random.Range(31, 35), 0, UnityEngine.Random.Range(-26, 25)), this.transform.rotation);
                     ((EnemyScript) enemy.GetComponent(typeof(EnemyScript))).target = col.gameObject;
                     ((EnemyScript) enemy.GetComponent(typeof(EnemyScript))).HP = 1000;
                     this.i++;
@@ -47,7 +47,7 @@ public class desertCollider : UnityEngine.MonoBehaviour
                 this.trap = true;
                 // The printed count includes any Enemy-tagged objects already in the scene, not
                 // just the new ones.
-                UnityEngine.MonoBehaviour.print((object) ((System.Array) UnityEngine.GameObject.FindGameObjectsWithTag("Enemy")).Length);
+                UnityEngine.MonoBehaviour.print(UnityEngine.GameObject.FindGameObjectsWithTag("Enemy").Length);
             }
         }
     }
@@ -62,12 +62,12 @@ public class desertCollider : UnityEngine.MonoBehaviour
         bool triggered = true;
         // Counting every Enemy-tagged object means all other enemies in the scene must also be
         // gone before the ferry appears.
-        if (((System.Array) UnityEngine.GameObject.FindGameObjectsWithTag("Enemy")).Length == 0 && this.trap == triggered)
+        if (UnityEngine.GameObject.FindGameObjectsWithTag("Enemy").Length == 0 && this.trap == triggered)
         {
             if (!this.created)
             {
-                this.boat = (UnityEngine.GameObject) UnityEngine.Object.Instantiate((UnityEngine.Object) this.Ferry);
-                this.boat.transform.position = new UnityEngine.Vector3((float) (-28), (float) 0, (float) (-9));
+                this.boat = (UnityEngine.GameObject) UnityEngine.Object.Instantiate(this.Ferry);
+                this.boat.transform.position = new UnityEngine.Vector3(-28, 0, -9);
                 this.created = true;
             }
         }

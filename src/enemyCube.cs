@@ -32,7 +32,7 @@ public class enemyCube : UnityEngine.MonoBehaviour
     public virtual void Update()
     {
         this.percentHP = this.enemyCurrentHP / this.enemyMaxHP;
-        UnityEngine.Debug.Log((object) this.percentHP);
+        UnityEngine.Debug.Log(this.percentHP);
         // e.g. 50 of 100 HP gives 0.5 and a bar 50 pixels wide.
         this.enemyHPLength = this.percentHP * 100;
         float deltaZ;
@@ -46,8 +46,8 @@ public class enemyCube : UnityEngine.MonoBehaviour
         this.HPBar.guiTexture.pixelInset = inset;
         deltaZ = UnityEngine.Time.deltaTime;
         // Moving by deltaTime along local z gives one unit per second.
-        this.transform.Translate((float) 0, (float) 0, deltaZ);
-        UnityEngine.Debug.Log((object) UnityEngine.Time.deltaTime);
+        this.transform.Translate(0, 0, deltaZ);
+        UnityEngine.Debug.Log(UnityEngine.Time.deltaTime);
     }
 
     public virtual void OnCollisionEnter(UnityEngine.Collision col)
@@ -55,11 +55,11 @@ public class enemyCube : UnityEngine.MonoBehaviour
         if (col.gameObject.CompareTag("Player"))
         {
             this.enemyCurrentHP -= 50;
-            UnityEngine.Debug.Log((object) Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("percent: ", (object) this.percentHP), "total: "), (object) this.enemyMaxHP), "now: "), (object) this.enemyCurrentHP));
+            UnityEngine.Debug.Log(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("percent: ", this.percentHP), "total: "), this.enemyMaxHP), "now: "), this.enemyCurrentHP));
             // Starting from 100, the second touch takes HP to 0 and removes the enemy.
             if (this.enemyCurrentHP < 1)
             {
-                UnityEngine.Object.Destroy((UnityEngine.Object) this.gameObject);
+                UnityEngine.Object.Destroy(this.gameObject);
             }
         }
     }

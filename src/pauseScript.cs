@@ -31,11 +31,11 @@ public class pauseScript : UnityEngine.MonoBehaviour
     {
         if (this.pause)
         {
-            if (UnityEngine.GUI.Button(new UnityEngine.Rect((float) 0, (float) (UnityEngine.Screen.height / 2 - 200), (float) (UnityEngine.Screen.width / 2), (float) 400), "Resume"))
+            if (UnityEngine.GUI.Button(new UnityEngine.Rect(0, UnityEngine.Screen.height / 2 - 200, UnityEngine.Screen.width / 2, 400), "Resume"))
             {
                 this.pause = false;
             }
-            if (UnityEngine.GUI.Button(new UnityEngine.Rect((float) (UnityEngine.Screen.width / 2), (float) (UnityEngine.Screen.height / 2 - 200), (float) (UnityEngine.Screen.width / 2), (float) 400), "Quit"))
+            if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 2, UnityEngine.Screen.height / 2 - 200, UnityEngine.Screen.width / 2, 400), "Quit"))
             {
                 this.pause = false;
                 UnityEngine.Application.LoadLevel("titleScreen");

@@ -24,10 +24,10 @@ public class putinScript : UnityEngine.MonoBehaviour
     public virtual void Update()
     {
         this.countDown -= UnityEngine.Time.deltaTime;
-        UnityEngine.Debug.Log((object) this.countDown);
-        if (this.countDown <= (float) 0)
+        UnityEngine.Debug.Log(this.countDown);
+        if (this.countDown <= 0)
         {
-            UnityEngine.Object.Destroy((UnityEngine.Object) this.gameObject);
+            UnityEngine.Object.Destroy(this.gameObject);
             this.Char2Prefab.gameObject.SetActive(true);
             this.bossBar.gameObject.SetActive(true);
             this.Char2Prefab.transform.position = new UnityEngine.Vector3((-12.59f), 1.8f, (-9.37f));

@@ -65,7 +65,7 @@ public class textGui : UnityEngine.MonoBehaviour
         }
         // The texture is drawn after the input check and covers the whole screen on every GUI
         // pass.
-        UnityEngine.GUI.DrawTexture(new UnityEngine.Rect((float) 0, (float) 0, (float) UnityEngine.Screen.width, (float) UnityEngine.Screen.height), this.img);
+        UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0, 0, UnityEngine.Screen.width, UnityEngine.Screen.height), this.img);
     }
 
     public virtual void Main()
