@@ -15,12 +15,12 @@ public class Character_REMOTE_17997 : MonoBehaviour
     public bool moving = default(bool);
     public GameObject LvUpLight = default(GameObject);
     [HideInInspector()]
-    public new float speed = default(float);
-    public new float turnSpeed = default(float);
+    public float speed = default(float);
+    public float turnSpeed = default(float);
     public float cooldown = default(float);
-    public new bool attack = default(bool);
-    public new Vector3 dest = default(Vector3);
-    public new bool locked = default(bool);
+    public bool attack = default(bool);
+    public Vector3 dest = default(Vector3);
+    public bool locked = default(bool);
     public GameObject EvolvedForm = default(GameObject);
     public UnityEngine.UI.Slider HealthSlider = default(UnityEngine.UI.Slider);
     public UnityEngine.UI.Image DamageImage = default(UnityEngine.UI.Image);
