@@ -41,7 +41,7 @@ public class Character_LOCAL_17997 : MonoBehaviour
     [MethodImpl(MethodImplOptions.NoInlining)]
     public virtual void getHit(int dmg)
     {
-        stats.HP -= ((int)(dmg));
+        stats.HP -= dmg;
         if (stats.HP <= 0)
         {
             ((UIScript)UnityEngine.Object.FindObjectOfType(typeof(UIScript))).SetGameState(-1);

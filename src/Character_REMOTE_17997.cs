@@ -41,7 +41,7 @@ public class Character_REMOTE_17997 : MonoBehaviour
         stats = new Stats("mage");
         skillPrefabs = ((Setting)UnityEngine.Object.FindObjectOfType(typeof(Setting))).SkillPrefabs;
         HealthSlider.value = HealthSlider.maxValue = stats.maxHP;
-        xpSlider.value = (float)stats.EXP;
+        xpSlider.value = stats.EXP;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -50,9 +50,9 @@ public class Character_REMOTE_17997 : MonoBehaviour
         this.damaged = true;
         if (this.damaged)
         {
-            stats.HP -= ((int)(dmg));
+            stats.HP -= dmg;
         }
-        HealthSlider.value = (float)stats.HP;
+        HealthSlider.value = stats.HP;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -61,7 +61,7 @@ public class Character_REMOTE_17997 : MonoBehaviour
         this.didKill = true;
         if (this.didKill)
         {
-            this.xpSlider.value = (float)stats.EXP;
+            this.xpSlider.value = stats.EXP;
         }
         this.didKill = false;
     }
