@@ -16,15 +16,14 @@ public class ParseSetting : UnityEngine.MonoBehaviour
     public virtual void Awake()
     {
         UnityEngine.Debug.Log("PARSE SETTING START");
-        UnityEngine.GameObject settingData = null;
         this.playerStats.HP = this.playerStats.maxHP;
-        settingData = UnityEngine.GameObject.FindGameObjectWithTag("Setting");
+        UnityEngine.GameObject settingData = UnityEngine.GameObject.FindGameObjectWithTag("Setting");
         if (settingData == null)
         {
             // Setting the flag to 0 makes Setting build fresh mage stats, either in its Awake or
             // in its next Update.
             UnityEngine.PlayerPrefs.SetInt("CreatedCharacter", 0);
-            settingData = (UnityEngine.GameObject) UnityEngine.Object.Instantiate(this.SettingPrefab);
+            UnityEngine.Object.Instantiate(this.SettingPrefab);
         }
     }
 

@@ -11,8 +11,7 @@ public class Portal : UnityEngine.MonoBehaviour
 
     public virtual void Start()
     {
-    UnityEngine.CapsuleCollider collider;
-    collider = ((UnityEngine.CapsuleCollider) this.gameObject.GetComponent(typeof(UnityEngine.CapsuleCollider)));
+    UnityEngine.CapsuleCollider collider = (UnityEngine.CapsuleCollider) this.gameObject.GetComponent(typeof(UnityEngine.CapsuleCollider));
     // A CapsuleCollider is required on the same object; Start and Unlock both only switch it to a
     // trigger.
     collider.isTrigger = true;
@@ -20,8 +19,7 @@ public class Portal : UnityEngine.MonoBehaviour
 
     public virtual void Unlock()
     {
-    UnityEngine.CapsuleCollider collider;
-    collider = ((UnityEngine.CapsuleCollider) this.gameObject.GetComponent(typeof(UnityEngine.CapsuleCollider)));
+    UnityEngine.CapsuleCollider collider = (UnityEngine.CapsuleCollider) this.gameObject.GetComponent(typeof(UnityEngine.CapsuleCollider));
     collider.isTrigger = true;
     }
 

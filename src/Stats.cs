@@ -42,9 +42,8 @@ public class Stats
 
     public Stats(string type)
     {
-        string obj = type;
         // Any type other than mage leaves every field at zero.
-        if (obj == "mage")
+        if (type == "mage")
         {
             this.CreateMage();
         }
@@ -53,8 +52,7 @@ public class Stats
     public Stats(string type, int level)
     {
         float accelerationModifier = 0.5f;
-        string obj = type;
-        if (obj == "boss1")
+        if (type == "boss1")
         {
             this.HP = this.maxHP = 5000;
             // Casting 0.5 to int gives 0, so boss1 speed is 0; the level argument is not read.

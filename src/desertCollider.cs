@@ -29,7 +29,6 @@ public class desertCollider : UnityEngine.MonoBehaviour
 
     public virtual void OnTriggerEnter(UnityEngine.Collider col)
     {
-        UnityEngine.GameObject enemy = null;
         if (col.gameObject.tag == "Player")
         {
             if (!this.trap)
@@ -39,7 +38,7 @@ public class desertCollider : UnityEngine.MonoBehaviour
                 {
                     // Spawn points lie at ground level, with x from 31 to 34 and z from -26 to 24,
                     // because integer Random.Range excludes its maximum.
-                    enemy = (UnityEngine.GameObject) UnityEngine.Object.Instantiate(this.EnemyPrefab, new UnityEngine.Vector3(UnityEngine.Random.Range(31, 35), 0, UnityEngine.Random.Range(-26, 25)), this.transform.rotation);
+                    UnityEngine.GameObject enemy = (UnityEngine.GameObject) UnityEngine.Object.Instantiate(this.EnemyPrefab, new UnityEngine.Vector3(UnityEngine.Random.Range(31, 35), 0, UnityEngine.Random.Range(-26, 25)), this.transform.rotation);
                     ((EnemyScript) enemy.GetComponent(typeof(EnemyScript))).target = col.gameObject;
                     ((EnemyScript) enemy.GetComponent(typeof(EnemyScript))).HP = 1000;
                     this.i++;
@@ -59,10 +58,9 @@ public class desertCollider : UnityEngine.MonoBehaviour
 
     public virtual void Update()
     {
-        bool triggered = true;
         // Counting every Enemy-tagged object means all other enemies in the scene must also be
         // gone before the ferry appears.
-        if (UnityEngine.GameObject.FindGameObjectsWithTag("Enemy").Length == 0 && this.trap == triggered)
+        if (UnityEngine.GameObject.FindGameObjectsWithTag("Enemy").Length == 0 && this.trap)
         {
             if (!this.created)
             {

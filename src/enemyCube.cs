@@ -35,18 +35,13 @@ public class enemyCube : UnityEngine.MonoBehaviour
         UnityEngine.Debug.Log(this.percentHP);
         // e.g. 50 of 100 HP gives 0.5 and a bar 50 pixels wide.
         this.enemyHPLength = this.percentHP * 100;
-        float deltaZ;
-        float barWidth;
-        UnityEngine.Rect inset;
-        barWidth = this.enemyHPLength;
         // Rect is a struct, so the inset is copied, edited and assigned back for the change to
         // take effect.
-        inset = this.HPBar.guiTexture.pixelInset;
-        inset.width = barWidth;
+        UnityEngine.Rect inset = this.HPBar.guiTexture.pixelInset;
+        inset.width = this.enemyHPLength;
         this.HPBar.guiTexture.pixelInset = inset;
-        deltaZ = UnityEngine.Time.deltaTime;
         // Moving by deltaTime along local z gives one unit per second.
-        this.transform.Translate(0, 0, deltaZ);
+        this.transform.Translate(0, 0, UnityEngine.Time.deltaTime);
         UnityEngine.Debug.Log(UnityEngine.Time.deltaTime);
     }
 

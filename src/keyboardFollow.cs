@@ -24,8 +24,7 @@ public class keyboardFollow : UnityEngine.MonoBehaviour
 
     public virtual void Update()
     {
-        UnityEngine.Vector3 dir;
-        dir = default(UnityEngine.Vector3);
+        UnityEngine.Vector3 dir = UnityEngine.Vector3.zero;
         // Keys are checked in the order up, down, right, left, and only the first one held counts,
         // so the object never moves diagonally.
         if (UnityEngine.Input.GetKey("up"))

@@ -16,13 +16,12 @@ public class levelSelectScript : UnityEngine.MonoBehaviour
 
     public virtual void OnGUI()
     {
-        int divider;
         UnityEngine.GUI.skin = this.customSkin;
         UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0, 0, UnityEngine.Screen.width, UnityEngine.Screen.height), this.img);
         // Each button is centred on a quarter-width column by subtracting half its width; e.g. on
         // a 1920x1080 screen the first button spans x 384 to 576 at y 270. Integer division rounds
         // the quarter down before it is multiplied.
-        divider = 4;
+        int divider = 4;
         // The first row, a quarter of the way down, holds levels 1 to 3.
         if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / divider - UnityEngine.Screen.width / 20, UnityEngine.Screen.height / divider, UnityEngine.Screen.width / 10, UnityEngine.Screen.height / 10), "1 -- Library"))
         {
