@@ -171,10 +171,10 @@ public class Character : MonoBehaviour
         {
             cooldownIceCircle = 10;
             stats.mana -= manaCostIceCircle;
-            GameObject iceBreath = (GameObject)Instantiate(skillPrefabs[3]);
-            iceBreath.BroadcastMessage("SetDuration", 5f);
-            iceBreath.BroadcastMessage("SetPos", transform.position + transform.forward * 4);
-            iceBreath.BroadcastMessage("setDmg", UnityScript.Lang.UnityBuiltins.parseInt(60 + 20 * stats.level) + iceCirclePoint * 2 * 11);
+            GameObject iceCircle = (GameObject)Instantiate(skillPrefabs[3]);
+            iceCircle.BroadcastMessage("SetDuration", 5f);
+            iceCircle.BroadcastMessage("SetPos", transform.position + transform.forward * 4);
+            iceCircle.BroadcastMessage("setDmg", UnityScript.Lang.UnityBuiltins.parseInt(60 + 20 * stats.level) + iceCirclePoint * 2 * 11);
         }
         if (Input.GetKey("1") && !(cooldown > 0) && stats.mana >= manaCostFire)
         {

@@ -34,9 +34,9 @@ public class IceBreath : UnityEngine.MonoBehaviour
             {
                 child = Boo.Lang.Runtime.RuntimeServices.Coerce(child, typeof(UnityEngine.Transform));
             }
-            UnityEngine.Transform obj = (UnityEngine.Transform) child;
-            obj.tag = "PlayerSkill";
-            UnityScript.Lang.UnityRuntimeServices.Update(enumerator, obj);
+            UnityEngine.Transform childTransform = (UnityEngine.Transform) child;
+            childTransform.tag = "PlayerSkill";
+            UnityScript.Lang.UnityRuntimeServices.Update(enumerator, childTransform);
         }
         this.character = (Character) UnityEngine.Object.FindObjectOfType(typeof(Character));
         this.stats = ((Setting) UnityEngine.Object.FindObjectOfType(typeof(Setting))).playerStats;
