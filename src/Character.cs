@@ -174,7 +174,7 @@ public class Character : MonoBehaviour
             GameObject iceCircle = (GameObject)Instantiate(skillPrefabs[3]);
             iceCircle.BroadcastMessage("SetDuration", 5f);
             iceCircle.BroadcastMessage("SetPos", transform.position + transform.forward * 4);
-            iceCircle.BroadcastMessage("setDmg", UnityScript.Lang.UnityBuiltins.parseInt(60 + 20 * stats.level) + iceCirclePoint * 2 * 11);
+            iceCircle.BroadcastMessage("setDmg", 60 + 20 * stats.level + iceCirclePoint * 2 * 11);
         }
         if (Input.GetKey("1") && !(cooldown > 0) && stats.mana >= manaCostFire)
         {
@@ -196,7 +196,7 @@ public class Character : MonoBehaviour
                 cooldownIceBreath = 0.25f;
                 GameObject ib = (GameObject)Instantiate(skillPrefabs[2]);
                 ib.tag = "PlayerSkill";
-                ib.BroadcastMessage("setDmg", UnityScript.Lang.UnityBuiltins.parseInt(40 + 10 * stats.level) + iceBreathPoint * 2 * 2);
+                ib.BroadcastMessage("setDmg", 40 + 10 * stats.level + iceBreathPoint * 2 * 2);
                 ib.transform.position = transform.position + Vector3.up + (transform.forward * 0.5f);
                 ib.transform.forward = transform.forward;
             }
@@ -240,9 +240,9 @@ public class Character : MonoBehaviour
         HealthSlider.value = HealthSlider.maxValue = stats.maxHP;
         manaSlider.value = manaSlider.maxValue = stats.maxMana;
         manaCostFire = 15 + stats.level * 3;
-        manaCostIceBreath = 7 + (int)Math.Truncate(stats.level * 1.8f);
+        manaCostIceBreath = 7 + (int)(stats.level * 1.8f);
         manaCostIceCircle = 35 + (stats.level + 1) * 5;
-        manaRegVal += (int)Math.Truncate(stats.level * 1.5f);
+        manaRegVal += (int)(stats.level * 1.5f);
         sPoint++;
     }
 
