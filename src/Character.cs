@@ -114,7 +114,7 @@ public class Character : MonoBehaviour
     [MethodImpl(MethodImplOptions.NoInlining)]
     public virtual void Update()
     {
-        ((UnityEngine.UI.Text)text.GetComponent(typeof(UnityEngine.UI.Text))).text = RuntimeServices.op_Addition("Level: ", stats.level);
+        text.text = RuntimeServices.op_Addition("Level: ", stats.level);
         float translation = Input.GetAxis("Vertical") * speed;
         float rotation = Input.GetAxis("Horizontal") * turnSpeed;
         anim.SetBool("Walking", translation != 0 || rotation != 0);
