@@ -55,7 +55,7 @@ public class Rock : UnityEngine.MonoBehaviour
         // Dividing by the direction's magnitude normalises it, so the rock covers speed units per
         // second whatever length dir has; e.g. dir (0,0,4) at speed 8 moves 8 units per second. A
         // zero-length dir gives non-finite positions.
-        this.transform.position = this.transform.position + (((((this.speed * this.dir) * UnityEngine.Time.deltaTime) / this.dir.magnitude)));
+        this.transform.position = this.transform.position + this.speed * this.dir * UnityEngine.Time.deltaTime / this.dir.magnitude;
         this.duration -= UnityEngine.Time.deltaTime;
     }
 

@@ -30,7 +30,7 @@ public class putinScript : UnityEngine.MonoBehaviour
             UnityEngine.Object.Destroy(this.gameObject);
             this.Char2Prefab.gameObject.SetActive(true);
             this.bossBar.gameObject.SetActive(true);
-            this.Char2Prefab.transform.position = new UnityEngine.Vector3((-12.59f), 1.8f, (-9.37f));
+            this.Char2Prefab.transform.position = new UnityEngine.Vector3(-12.59f, 1.8f, -9.37f);
         }
     }
 
